@@ -33,6 +33,6 @@ public class MenuReturn : MonoBehaviour {
 		Scores.CorrectAnswers = 0;
 		Scores.AnswerCount = 0;
 
-		GameScreenManager.levelInPlay = false;
+		NewGameManager.levelInPlay = false;
 	}
 }

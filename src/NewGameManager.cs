@@ -206,6 +206,8 @@ public class NewGameManager : MonoBehaviour {
 
 		if (MoveFlags) {
 			MoveFlags = false;
+			// Each answer, right, wrong or too slow, sets MoveFlags once, so it is counted here.
+			Scores.AnswerCount++;
 			Invoke ("FlagMove", 0f);
 		}
 	}

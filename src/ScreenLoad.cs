@@ -24,6 +24,6 @@ public class ScreenLoad : MonoBehaviour {
 		Scores.CorrectAnswers = 0;
 		Scores.AnswerCount = 0;
 
-		GameScreenManager.levelInPlay = false;
+		NewGameManager.levelInPlay = false;
 	}
 }
