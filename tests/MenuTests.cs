@@ -97,6 +97,12 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LevelNavShowsTheStoredLevelAndLoadsItsStoryAndFreePlayScenes()
 	{
+		// With no level stored, Play loads nothing.
+		Host.Load("LevelNav");
+		Host.Click("Play");
+		Host.Step();
+		Assert.Equal("LevelNav", Host.scene);
+
 		PlayerPrefs.SetInt("CurrentLevel", 3);
 		Host.Load("LevelNav");
 		Host.Step();
