@@ -54,11 +54,14 @@ public static class Program
 				Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
 				break;
 			case "gui":
-				if (words.Length == 3 && words[1] == "slider")
+				bool slide = words.Length == 3 && words[1] == "slider";
+				if (slide)
 					Host.guiSlider = Number(words[2]);
 				else
 					Host.guiClick = rest;
 				Host.Step();
+				if (!slide && !Host.guiDraws.Contains("button " + rest))
+					Console.WriteLine("no OnGUI button " + rest);
 				break;
 			case "show":
 				if (words.Length == 1)

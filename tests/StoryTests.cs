@@ -31,7 +31,7 @@ public class StoryTests : GameTest
 		Host.Run(0.9f);
 		Assert.True(Bar < before);
 		Host.Run(0.2f);
-		Assert.Equal(before + 0.1f - 1.1f * 0.02f, Bar, 2);
+		Assert.Equal(before + 0.1f - 1.1f * 0.02f, Bar, 0.005);
 		Assert.Equal(1, new[] { "Great", "Right", "Correct", "Oohyeah" }.Sum(Spawned));
 
 		// The next flag comes to the front and its name is among the new answers, at CorrectAnswerPos.
@@ -44,7 +44,7 @@ public class StoryTests : GameTest
 		Host.Click("Answer" + (NewGameManager.CorrectAnswerPos % 4 + 1));
 		Assert.False(AnswerButton.canAnswer);
 		Host.Run(1.1f);
-		Assert.Equal(before - 0.1f - 1.1f * 0.02f, Bar, 2);
+		Assert.Equal(before - 0.1f - 1.1f * 0.02f, Bar, 0.005);
 		Assert.Equal(1, Spawned("Wrong") + Spawned("Bad"));
 		Assert.Equal(2, Scores.AnswerCount);
 	}
