@@ -159,14 +159,15 @@ public class iTween : MonoBehaviour
 		Destroy(this);
 	}
 
+	/// <summary>Sets the value at t (0 to 1) of the way; at 1 exactly the end value.</summary>
 	void Apply(float t)
 	{
-		float eased = Ease(Mathf.Clamp01(t));
 		float[] value = new float[from.Length];
 		for (int i = 0; i < value.Length; i++)
-			value[i] = kind == "shake"
-				? from[i] + (t >= 1f ? 0f : UnityEngine.Random.Range(-1f, 1f) * (to[i] - from[i]) * (1f - t))
-				: from[i] + (to[i] - from[i]) * eased;
+			if (kind == "shake")
+				value[i] = from[i] + (t >= 1f ? 0f : UnityEngine.Random.Range(-1f, 1f) * (to[i] - from[i]) * (1f - t));
+			else
+				value[i] = t >= 1f ? to[i] : from[i] + (to[i] - from[i]) * Ease(t);
 		Write(value);
 	}
 
