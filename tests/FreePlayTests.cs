@@ -25,22 +25,20 @@ public class FreePlayTests : GameTest
 		Transform flag = Get<FreePlayManager3>("Manager").Final4[0].transform;
 		Assert.Equal(flag.FindChild("Chinese").GetComponent<Text>().text, Get<Text>("Chinese" + right).text);
 		Assert.Equal(flag.FindChild("Phonetic").GetComponent<Text>().text, Get<Text>("Phonetic" + right).text);
-		Host.Click("Choice" + right);
-		Host.Run(1f);
-		Assert.True(Get<Image>("Tick" + right).shownAlpha > 0f);
-		Assert.Equal(1f, PlayerPrefs.GetFloat("FP_Acc_Level1_Correct"));
-		Assert.Equal(1f, PlayerPrefs.GetFloat("FP_Acc_Level1_Att"));
-		Assert.Equal("100%", Get<Text>("AccuracyText").text);
-
-		WaitForRound();
-		int wrong = FreePlayManager3.CorrectAnswerPos % 4 + 1;
-		Host.Click("Choice" + wrong);
-		Host.Run(1f);
-		Assert.True(Get<Image>("Cross" + wrong).shownAlpha > 0f);
-		Assert.Equal(1f, PlayerPrefs.GetFloat("FP_Acc_Level1_Correct"));
-		Assert.Equal(2f, PlayerPrefs.GetFloat("FP_Acc_Level1_Att"));
-		Assert.Equal("50%", Get<Text>("AccuracyText").text);
-		Assert.Equal(0.5f, Get<Image>("Accuracy").fillAmount);
+		// A right answer ticks and counts in both keys, a wrong one crosses and counts as an attempt only.
+		foreach ((bool isRight, string mark, float attempts, string accuracy, float fill) in new[] {
+			(true, "Tick", 1f, "100%", 1f), (false, "Cross", 2f, "50%", 0.5f) })
+		{
+			WaitForRound();
+			int choice = isRight ? FreePlayManager3.CorrectAnswerPos : FreePlayManager3.CorrectAnswerPos % 4 + 1;
+			Host.Click("Choice" + choice);
+			Host.Run(1f);
+			Assert.True(Get<Image>(mark + choice).shownAlpha > 0f);
+			Assert.Equal(1f, PlayerPrefs.GetFloat("FP_Acc_Level1_Correct"));
+			Assert.Equal(attempts, PlayerPrefs.GetFloat("FP_Acc_Level1_Att"));
+			Assert.Equal(accuracy, Get<Text>("AccuracyText").text);
+			Assert.Equal(fill, Get<Image>("Accuracy").fillAmount);
+		}
 
 		Get<Slider>("ChineseSlider").value = 1f;
 		Assert.All(Enumerable.Range(1, 4), k => Assert.Null(Host.Find("Chinese" + k)));
