@@ -44,6 +44,7 @@ public static class Program
 					Console.WriteLine("nothing to click at " + rest);
 				break;
 			case "slide":
+				Host.StartNew();
 				Slider slider = Host.Find(words[1])?.GetComponent<Slider>();
 				if (slider == null)
 					Console.WriteLine("no slider " + words[1]);
@@ -60,7 +61,7 @@ public static class Program
 				else
 					Host.guiClick = rest;
 				Host.Step();
-				if (!slide && !Host.guiDraws.Contains("button " + rest))
+				if (!slide && !Host.guiClickTaken)
 					Console.WriteLine("no OnGUI button " + rest);
 				break;
 			case "show":
@@ -97,10 +98,15 @@ public static class Program
 				parts.Add($"fill {image.fillAmount:0.##}");
 			if (go.GetComponent<Renderer>() is Renderer renderer)
 			{
-				if (!renderer.sharedMaterial.color.Equals(Color.white))
-					parts.Add("colour " + renderer.sharedMaterial.color);
-				if (renderer.sharedMaterial.mainTexture != null)
-					parts.Add("texture " + renderer.sharedMaterial.mainTexture.name);
+				Material material = renderer.sharedMaterial;
+				if (!material.color.Equals(Color.white))
+					parts.Add("colour " + material.color);
+				if (material.mainTexture != null)
+					parts.Add("texture " + material.mainTexture.name);
+				if (material.mainTextureOffset.x != 0 || material.mainTextureOffset.y != 0)
+					parts.Add("offset " + material.mainTextureOffset);
+				foreach (var value in material.floats)
+					parts.Add($"{value.Key} {value.Value:0.##}");
 			}
 			if (go.GetComponent<ProgressBarController>() is ProgressBarController bar)
 				parts.Add($"bar {bar.Absolute:0.###}");

@@ -73,6 +73,7 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetInt("Level1", 3);
 		PlayerPrefs.SetInt("Level2", 2);
 		Host.Load("TitleScreen2");
+		Assert.False(Host.Click("Level3"));
 		Host.Run(3.5f);
 
 		Assert.True(Get<Button>("Level2").interactable);

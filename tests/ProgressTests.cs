@@ -47,6 +47,7 @@ public class ProgressTests : GameTest
 		Host.guiClick = "Next";
 		Host.Step();
 		Assert.Equal(15f, Host.Find("Camera").transform.position.x);
+		Assert.Contains(Host.guiDraws, draw => draw.StartsWith("label \"2/10"));
 		Assert.DoesNotContain(Host.guiDraws, draw => draw.StartsWith("texture BarFill"));
 		Host.guiClick = "Back";
 		Host.Step();

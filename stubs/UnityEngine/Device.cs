@@ -113,7 +113,8 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+		/// <summary>The values set by name (SetFloat).</summary>
+		public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
 		public Material()
 		{
@@ -194,6 +195,7 @@ namespace UnityEngine
 			if (Host.guiClick != text)
 				return false;
 			Host.guiClick = null;
+			Host.guiClickTaken = true;
 			return true;
 		}
 

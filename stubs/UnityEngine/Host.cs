@@ -28,7 +28,9 @@ namespace UnityEngine
 		/// <summary>The OnGUI button label the host clicks, or the slider value it sets, in the next frame.</summary>
 		public static string guiClick;
 		public static float? guiSlider;
-		/// <summary>What OnGUI drew in the last frame.</summary>
+		/// <summary>Whether an OnGUI button took the host's last click.</summary>
+		public static bool guiClickTaken;
+		/// <summary>What OnGUI drew in the last frame's repaint.</summary>
 		public static readonly List<string> guiDraws = new List<string>();
 
 		public static void Register(string name, Action build) => scenes[name] = build;
@@ -59,12 +61,7 @@ namespace UnityEngine
 		{
 			Time.time = ++frames * FrameTime;
 			MonoBehaviour[] current = behaviours.ToArray();
-			foreach (MonoBehaviour b in current)
-				if (Runs(b) && !b.started)
-				{
-					b.started = true;
-					Call(b, "Start");
-				}
+			StartNew();
 			foreach (MonoBehaviour b in current)
 				if (Runs(b) && b.started)
 					Call(b, "Update");
@@ -75,15 +72,16 @@ namespace UnityEngine
 				if (!i.target.destroyed)
 					Call(i.target, i.method);
 
-			guiDraws.Clear();
-			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (Runs(b) && b.started)
-				{
-					GUI.changed = false;
-					Call(b, "OnGUI");
-				}
-			guiClick = null;
-			guiSlider = null;
+			// As in Unity, OnGUI runs once for the host's click or slider move and again to repaint;
+			// the repaint's draws are the ones kept.
+			if (guiClick != null || guiSlider != null)
+			{
+				guiClickTaken = false;
+				OnGUI();
+				guiClick = null;
+				guiSlider = null;
+			}
+			OnGUI();
 
 			var dueDestroys = destroys.Where(d => d.due <= Time.time + 0.0001f).ToList();
 			destroys.RemoveAll(dueDestroys.Contains);
@@ -94,6 +92,29 @@ namespace UnityEngine
 
 			if (pendingScene != null)
 				SwitchScene();
+		}
+
+		/// <summary>Start for every behaviour not yet started: in each frame before any Update, and
+		/// before a click or slide reaches the scene, as in Unity.</summary>
+		public static void StartNew()
+		{
+			foreach (MonoBehaviour b in behaviours.ToArray())
+				if (Runs(b) && !b.started)
+				{
+					b.started = true;
+					Call(b, "Start");
+				}
+		}
+
+		static void OnGUI()
+		{
+			guiDraws.Clear();
+			foreach (MonoBehaviour b in behaviours.ToArray())
+				if (Runs(b) && b.started)
+				{
+					GUI.changed = false;
+					Call(b, "OnGUI");
+				}
 		}
 
 		public static void Run(float seconds)
@@ -125,6 +146,7 @@ namespace UnityEngine
 		/// name while it is interactable; says whether any took the click.</summary>
 		public static bool Click(string name)
 		{
+			StartNew();
 			bool clicked = false;
 			foreach (GameObject go in SceneObjects().ToList())
 				if (go.name == name && go.activeInHierarchy && go.transform.localScale.x != 0f
