@@ -44,12 +44,8 @@ public static class Program
 					Console.WriteLine("nothing to click at " + rest);
 				break;
 			case "slide":
-				Host.StartNew();
-				Slider slider = Host.Find(words[1])?.GetComponent<Slider>();
-				if (slider == null)
+				if (!Host.Slide(words[1], Number(words[2])))
 					Console.WriteLine("no slider " + words[1]);
-				else
-					slider.value = Number(words[2]);
 				break;
 			case "mouse":
 				Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);

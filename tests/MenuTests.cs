@@ -56,7 +56,6 @@ public class MenuTests : GameTest
 	{
 		PlayerPrefs.SetInt("Level1", 3);
 		Host.Load("TitleScreen2");
-		Host.Step();
 		Host.Click("Level2");
 		Host.Run(0.4f);
 		Assert.Equal("TitleScreen2", Host.scene);

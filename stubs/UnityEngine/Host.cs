@@ -96,7 +96,7 @@ namespace UnityEngine
 
 		/// <summary>Start for every behaviour not yet started: in each frame before any Update, and
 		/// before a click or slide reaches the scene, as in Unity.</summary>
-		public static void StartNew()
+		static void StartNew()
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (Runs(b) && !b.started)
@@ -156,6 +156,17 @@ namespace UnityEngine
 					clicked = true;
 				}
 			return clicked;
+		}
+
+		/// <summary>Moves the Slider of the active object with this name to value; says whether there was one.</summary>
+		public static bool Slide(string name, float value)
+		{
+			StartNew();
+			Slider slider = Find(name)?.GetComponent<Slider>();
+			if (slider == null)
+				return false;
+			slider.value = value;
+			return true;
 		}
 
 		/// <summary>Back to a device that has just started, with no scene, for tests.</summary>
