@@ -372,10 +372,8 @@ public class FreePlayManager3 : MonoBehaviour {
 	void RemoveFlag () {
 
 		//AUDIO
-		Instantiate (thisFlagAudio );
-		// The clone isn't stored; the object tagged Audio found here is the one destroyed after 3
-		// s.
-		GameObject thisAudio = GameObject.FindGameObjectWithTag("Audio");
+		// The clone made here is the one destroyed after 3 s.
+		GameObject thisAudio = Instantiate (thisFlagAudio ).gameObject;
 		Destroy (thisAudio, 3f);
 
 		iTween.ScaleTo (FlagPos, iTween.Hash ("x", 0, "y", 0, "time", 1, "easetype", iTween.EaseType.linear)); //Answer

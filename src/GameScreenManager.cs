@@ -231,6 +231,8 @@ public class GameScreenManager : MonoBehaviour {
 
 		if (MoveFlags) {
 			MoveFlags = false;
+			// Each answer, right, wrong or too slow, sets MoveFlags once, so it is counted here.
+			Scores.AnswerCount++;
 			Invoke ("FlagMove", 0f);
 		}
 	}
@@ -345,8 +347,8 @@ public class GameScreenManager : MonoBehaviour {
 	//Gestisce i movimenti delle varie bandiere
 	void FlagMove()
 	{
-		// Stops advancing once 21 answers have been counted; no further flag moves in.
-		if (Scores.AnswerCount < 21) 
+		// Stops once 20 answers have been counted, matching the 20 slots.
+		if (Scores.AnswerCount < 20) 
 		{
 			AnswerPos1.CrossFadeAlpha (0f, 0.5f, false);
 			AnswerPos2.CrossFadeAlpha (0f, 0.5f, false);

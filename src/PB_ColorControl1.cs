@@ -46,8 +46,8 @@ public class PB_ColorControl1 : MonoBehaviour {
 		}
 	
 		// Checked every frame, with 0.1 as the 10% threshold; it waits while a correct or wrong
-		// flash is running.
-		if (thisPB.Absolute <= 0.1f && Active_Correctflash == false && Active_Wrongflash == false) 
+		// flash is running, and starts the looping flash once, not again while it is on.
+		if (thisPB.Absolute <= 0.1f && Active_Correctflash == false && Active_Wrongflash == false && EmergencyFlashIsActive == false) 
 		{
 			iTween.ColorTo (gameObject, iTween.Hash ("color", Flash_Emergency, "time", 0.5f, "looptype", iTween.LoopType.pingPong));
 			EmergencyFlashIsActive = true;
@@ -67,5 +67,7 @@ public class PB_ColorControl1 : MonoBehaviour {
 	{
 		Active_Correctflash = false;
 		Active_Wrongflash = false;
+		// A correct or wrong flash replaces the emergency flash, so it may start again.
+		EmergencyFlashIsActive = false;
 	}
 }

@@ -60,12 +60,12 @@ public class Timer : MonoBehaviour {
 
 		if (thisTimer < 10 && thisTimer > 0){
 			TimerText.GetComponent<Text>().material.color = Color.white;
-			iTween.ScaleBy (TimerText, iTween.Hash ("x", 1.2, "y", 1.2, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
-			iTween.MoveBy(TimerText, iTween.Hash("x", 0.2f, "y", -0.2f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 
-			// The flag keeps the ten-second sound to a single instance.
+			// The flag keeps the ten-second sound and the text's looping pulse to a single instance.
 			if (!AudioStarted){
 				AudioStarted = true;
+				iTween.ScaleBy (TimerText, iTween.Hash ("x", 1.2, "y", 1.2, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+				iTween.MoveBy(TimerText, iTween.Hash("x", 0.2f, "y", -0.2f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 				ThisAudio_10sec = Instantiate (Audio_10sec);
 			}
 		}

@@ -104,15 +104,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		/// <summary>The first active object in the scene with this tag, or null.</summary>
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in Host.SceneObjects())
-				if (go.tag == tag && go.activeInHierarchy)
-					return go;
-			return null;
-		}
-
 		internal GameObject Clone(Transform parent)
 		{
 			GameObject copy = new GameObject(parent == null ? name + " (Clone)" : name);
