@@ -55,7 +55,7 @@ public static class Scenes
 		script.GetType().GetField(field).SetValue(script, value);
 	}
 
-	/// <summary>The 30 flag prefabs: a texture named after the country, the three names, and a sound tagged Audio.</summary>
+	/// <summary>The 30 flag prefabs: a texture named after the country, the three names, and a sound named Audio.</summary>
 	static List<GameObject> Flags()
 	{
 		List<GameObject> flags = new List<GameObject>();
@@ -67,7 +67,7 @@ public static class Scenes
 			Add<Text>("English", flag).text = names[0];
 			Add<Text>("Chinese", flag).text = names[1];
 			Add<Text>("Phonetic", flag).text = names[2];
-			Add<AutoDestroy>("Audio", flag).gameObject.tag = "Audio";
+			Add<AutoDestroy>("Audio", flag);
 			flags.Add(flag);
 		}
 		return flags;

@@ -45,7 +45,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool prefab;
 		bool active = true;
-		public string tag = "Untagged";
 		public Transform transform { get; }
 
 		/// <summary>A new object joins the running scene as a root.</summary>
@@ -107,7 +106,6 @@ namespace UnityEngine
 		internal GameObject Clone(Transform parent)
 		{
 			GameObject copy = new GameObject(parent == null ? name + " (Clone)" : name);
-			copy.tag = tag;
 			copy.active = active;
 			copy.transform.SetParent(parent);
 			copy.transform.localPosition = transform.localPosition;
