@@ -20,7 +20,7 @@ public class Accuracy : MonoBehaviour {
             // Example: 7 correct over 8 attempts gives 0.875, shown as 88%.
             CurrentAccuracy = PlayerPrefs.GetFloat(FP_Acc_LevelNameCorrect) / PlayerPrefs.GetFloat(FP_Acc_LevelNameAtt);
             thisImage.fillAmount = CurrentAccuracy;
-            AccText.text = string.Empty + Mathf.RoundToInt(CurrentAccuracy * 100) + "%";
+            AccText.text = Mathf.RoundToInt(CurrentAccuracy * 100) + "%";
         } else {
             thisImage.fillAmount = 1.00f;
             AccText.text = "100%";

@@ -67,7 +67,7 @@ public class AnswerButton : MonoBehaviour {
 				if (FlyingTextRandomInt == 3){thisFlyingText = Oohyeah_FlyingText;}
 
 				
-				thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity) as GameObject;
+				thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
 				// Picks an end x of -1, 0 or 1 so the flying word drifts a little left, straight
 				// or right.
 				FlyingTextRandomInt = Random.Range(-1, 2);
@@ -98,7 +98,7 @@ public class AnswerButton : MonoBehaviour {
 				if (FlyingTextRandomInt == 0){thisFlyingText = Bad_FlyingText;}
 				if (FlyingTextRandomInt == 1){thisFlyingText = Wrong_FlyingText;}
 				
-				thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity) as GameObject;
+				thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
 				FlyingTextRandomInt = Random.Range(-1, 2);
 				iTween.MoveTo(thisthisFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
 				iTween.FadeTo(thisthisFlyingText, iTween.Hash("a", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "delay", 0.5f));
@@ -120,7 +120,7 @@ public class AnswerButton : MonoBehaviour {
 		canAnswer = false;
 
 		thisFlyingText = TooSlow_FlyingText;
-		thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity) as GameObject;
+		thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
 		FlyingTextRandomInt = Random.Range(-1, 2);
 		iTween.MoveTo(thisthisFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
 		iTween.FadeTo(thisthisFlyingText, iTween.Hash("a", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "delay", 0.5f));

@@ -346,7 +346,7 @@ public class FreePlayManager3 : MonoBehaviour {
 		Invoke ("AllowAnswer", 1.1f);
 
 		//EXP
-		thisExp = Instantiate(EXP_FlagEntrance, new Vector3(1.86f, 1.47f, 0), Quaternion.identity) as GameObject;
+		thisExp = Instantiate(EXP_FlagEntrance, new Vector3(1.86f, 1.47f, 0), Quaternion.identity);
 		// The entrance effect is destroyed 3 s after it spawns.
 		Destroy (thisExp, 3f);
 

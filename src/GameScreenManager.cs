@@ -244,7 +244,7 @@ public class GameScreenManager : MonoBehaviour {
 		Final4.Add (FlagsRandomSort [0]);
 
 		//Prende la prima bandiera e prende il suo testo
-		correctAnswerText = (Final4 [0].GetComponentInChildren<Text> ());
+		correctAnswerText = Final4 [0].GetComponentInChildren<Text> ();
 
 		//Mette la prima bandiera nella lista "livelli già affrontati"
 		BlockList.Add (FlagsRandomSort [0]);

@@ -340,7 +340,7 @@ public class NewGameManager : MonoBehaviour {
 			Invoke ("FlagExp", 2.5f);
 			// The afterburner spawns off to the side and follows the same path and timing as
 			// Pos[1]. It is destroyed at 3 s, after that move ends at 2.25 s.
-			thisAfterBurner = Instantiate (FlagAfterBurner, new Vector3 (7.5f, 1.5f, 96f), Quaternion.identity) as GameObject;
+			thisAfterBurner = Instantiate (FlagAfterBurner, new Vector3 (7.5f, 1.5f, 96f), Quaternion.identity);
 			iTween.MoveTo (thisAfterBurner, iTween.Hash ("x", 1.55f, "y", 1.5f, "time", 1.25f, "easetype", iTween.EaseType.linear, "delay", 1f));
 			Destroy (thisAfterBurner, 3f);
 
@@ -387,7 +387,7 @@ public class NewGameManager : MonoBehaviour {
 	void FlagExp()
 	{
 		// The effect is placed near the front position and destroyed after 3 s.
-		thisExp = Instantiate (EXP_FlagEntrance, new Vector3 (1.86f, 1.47f, 0f), Quaternion.identity) as GameObject;
+		thisExp = Instantiate (EXP_FlagEntrance, new Vector3 (1.86f, 1.47f, 0f), Quaternion.identity);
 		Destroy (thisExp, 3f);
 	}
 

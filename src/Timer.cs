@@ -39,11 +39,11 @@ public class Timer : MonoBehaviour {
 
 		if (!NewGameManager.levelInPlay) {
 			// F1 shows one decimal, so 59.96 displays as "60.0".
-			TimerText.GetComponent<Text> ().text = string.Empty + thisTimer.ToString ("F1");
+			TimerText.GetComponent<Text> ().text = thisTimer.ToString ("F1");
 		}
 		if (NewGameManager.levelInPlay && thisTimer > 0) {
 
-			TimerText.GetComponent<Text> ().text = string.Empty + thisTimer.ToString("F1");
+			TimerText.GetComponent<Text> ().text = thisTimer.ToString("F1");
            
 
             thisTimer -= Time.deltaTime;
@@ -51,7 +51,7 @@ public class Timer : MonoBehaviour {
 
 			if (!TickTockStarted){
 				TickTockStarted = true;
-				thisTickTockAudio = Instantiate(TickTockAudio, transform.position, transform.rotation) as GameObject;
+				thisTickTockAudio = Instantiate(TickTockAudio, transform.position, transform.rotation);
 			}
 
 
