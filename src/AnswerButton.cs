@@ -15,7 +15,7 @@ public class AnswerButton : MonoBehaviour {
 	public GameObject Audio_ButtonPressCorrect, Audio_ButtonPressWrong;
 	public GameObject Exp_Correct;
 	private GameObject thisFlyingText;
-	private GameObject thisthisFlyingText;
+	private GameObject spawnedFlyingText;
 	public GameObject Great_FlyingText;
 	public GameObject Right_FlyingText;
 	public GameObject Correct_FlyingText;
@@ -67,13 +67,13 @@ public class AnswerButton : MonoBehaviour {
 				if (FlyingTextRandomInt == 3){thisFlyingText = Oohyeah_FlyingText;}
 
 				
-				thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
+				spawnedFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
 				// Picks an end x of -1, 0 or 1 so the flying word drifts a little left, straight
 				// or right.
 				FlyingTextRandomInt = Random.Range(-1, 2);
-				iTween.MoveTo(thisthisFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
+				iTween.MoveTo(spawnedFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
 				// The word is destroyed at 1 second, when its move tween ends.
-				Destroy(thisthisFlyingText, 1);
+				Destroy(spawnedFlyingText, 1);
 				// The effect and sound are staggered to land near the end of the flying word.
 				Invoke("CorrectExplosion", 0.85f);
 				Invoke("CorrectAudio", 1.0f);
@@ -98,11 +98,11 @@ public class AnswerButton : MonoBehaviour {
 				if (FlyingTextRandomInt == 0){thisFlyingText = Bad_FlyingText;}
 				if (FlyingTextRandomInt == 1){thisFlyingText = Wrong_FlyingText;}
 				
-				thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
+				spawnedFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
 				FlyingTextRandomInt = Random.Range(-1, 2);
-				iTween.MoveTo(thisthisFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
-				iTween.FadeTo(thisthisFlyingText, iTween.Hash("a", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "delay", 0.5f));
-				Destroy(thisthisFlyingText, 1);
+				iTween.MoveTo(spawnedFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
+				iTween.FadeTo(spawnedFlyingText, iTween.Hash("a", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "delay", 0.5f));
+				Destroy(spawnedFlyingText, 1);
 				Invoke("AudioWrong", 1.0f);
 				PBManager.DecreasePower = true;
 				NewGameManager.MoveFlags = true;
@@ -120,11 +120,11 @@ public class AnswerButton : MonoBehaviour {
 		canAnswer = false;
 
 		thisFlyingText = TooSlow_FlyingText;
-		thisthisFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
+		spawnedFlyingText = Instantiate(thisFlyingText, new Vector3(0.5f,2, 0), Quaternion.identity);
 		FlyingTextRandomInt = Random.Range(-1, 2);
-		iTween.MoveTo(thisthisFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
-		iTween.FadeTo(thisthisFlyingText, iTween.Hash("a", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "delay", 0.5f));
-		Destroy(thisthisFlyingText, 1);
+		iTween.MoveTo(spawnedFlyingText, iTween.Hash("x", FlyingTextRandomInt, "y", 8, "time", 1f, "easetype", iTween.EaseType.easeInOutSine));
+		iTween.FadeTo(spawnedFlyingText, iTween.Hash("a", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine, "delay", 0.5f));
+		Destroy(spawnedFlyingText, 1);
 		Invoke("AudioWrong", 1.0f);
 		PBManager.DecreasePower = true;
 		NewGameManager.MoveFlags = true;

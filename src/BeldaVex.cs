@@ -15,7 +15,7 @@ public class BeldaVex : MonoBehaviour {
 	public string nextScreen;
 
 
-	private float refs = 1.0F;
+	private float intensityVelocity = 1.0F;
 
 	void Start () {
 
@@ -35,7 +35,7 @@ public class BeldaVex : MonoBehaviour {
 		if (LightUp == true){
 			// SmoothDamp is called with a fixed start of 0 each frame, so the intensity is one
 			// damped step from zero, not a growing value.
-			thisLight.intensity = Mathf.SmoothDamp (0, 100, ref refs, 0.5f);
+			thisLight.intensity = Mathf.SmoothDamp (0, 100, ref intensityVelocity, 0.5f);
 
 			// The flag limits the sound to one instance for the whole light-up phase.
 			if (audioComplete == false)

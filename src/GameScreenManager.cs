@@ -389,9 +389,9 @@ public class GameScreenManager : MonoBehaviour {
 
 		// Moves the asked flag to the end instead of removing it, so the pool stays at 20 for
 		// wrong-answer draws. This keeps FlagsRandomSort[0] aligned with the new Pos[0].
-		GameObject b = FlagsRandomSort [0];
+		GameObject askedFlag = FlagsRandomSort [0];
 		FlagsRandomSort.RemoveAt (0);
-		FlagsRandomSort.Add (b);
+		FlagsRandomSort.Add (askedFlag);
 		// Pos does shrink: the slot just dismissed is no longer animated.
 		Pos.RemoveAt (0);
 

@@ -364,9 +364,9 @@ public class NewGameManager : MonoBehaviour {
 
 		// Rotating rather than removing keeps 25 flags for the wrong-answer draw and realigns
 		// index 0 with the new Pos[0].
-		GameObject b = FlagsRandomSort [0];
+		GameObject askedFlag = FlagsRandomSort [0];
 		FlagsRandomSort.RemoveAt (0);
-		FlagsRandomSort.Add (b);
+		FlagsRandomSort.Add (askedFlag);
 		Pos.RemoveAt (0);
 
 		AnswerSetup = true;
